@@ -1,0 +1,34 @@
+using UnityEngine;
+
+public class BallPoints : MonoBehaviour
+{
+    public static int points;
+    public GameObject point;
+    // Start is called before the first frame update
+    void Start()
+    {
+        points = 0;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+    void OnCollisionEnter(Collision col)
+    {
+        if (col.gameObject.tag == "Player")
+        {
+            points = points + 10;
+            point.SetActive(true);
+            Invoke("PointShow", 0.7f);
+        }
+    }
+    public void PointShow()
+    {
+        point.SetActive(false);
+        Destroy(GetComponent<BallPoints>());
+        print("muBug");
+        CancelInvoke("PointShow");
+    }
+}
