@@ -52,9 +52,11 @@ public class EnemyAI : MonoBehaviour
     }
     public void EnemyRun()
     {
+        ai = AIState.Run;
     }
     public void EnemyAttack()
     {
+        ai = AIState.attack;
     }
     public enum AIState
     {

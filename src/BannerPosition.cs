@@ -1,0 +1,12 @@
+public enum BannerPosition
+{
+    BottomCenter,
+    BottomLeft,
+    BottomRight,
+    Center,
+    CenterLeft,
+    CenterRight,
+    TopCenter,
+    TopLeft,
+    TopRight
+}
