@@ -21,9 +21,12 @@ public class AiTraffics : MonoBehaviour
             transform.parent.GetComponent<SWS.splineMove>().Pause(0);
         }
     }
-    public void OnTriggerExit()
+    public void OnTriggerExit(Collider other)
     {
-        transform.parent.GetComponent<SWS.splineMove>().Resume();
+        if (other.tag == "Player")
+        {
+            transform.parent.GetComponent<SWS.splineMove>().Resume();
+        }
     }
     public void ResumeCar()
     {

@@ -17,7 +17,7 @@ public class BallPoints : MonoBehaviour
     }
     void OnCollisionEnter(Collision col)
     {
-        if (col.gameObject.tag == "Player")
+        if (col.gameObject.tag == "Player" && !IsInvoking("PointShow"))
         {
             points = points + 10;
             point.SetActive(true);

@@ -15,7 +15,7 @@ public class FinishPoint : MonoBehaviour
     }
     public void OnTriggerEnter(Collider Other)
     {
-        if (Other.tag == "Player")
+        if (Other.tag == "Player" && !IsInvoking("GameComplt"))
         {
             Invoke("GameComplt", 3f);
         }

@@ -59,11 +59,14 @@ public class GameplayTests : SceneTest
         Engine.Step(0.1f);
         ball.SendMessage("OnCollisionEnter", new Collision(player));
         finish.gameObject.SendMessage("OnTriggerEnter", player.GetComponent<Collider>());
-        Run(2.9f);
+        Run(1f);
+        finish.gameObject.SendMessage("OnTriggerEnter", player.GetComponent<Collider>());
+        Run(1.9f);
         Assert.False(handler.levelCompletePanel.activeSelf);
         Run(0.2f);
         Assert.True(handler.levelCompletePanel.activeSelf);
         Assert.True(player.GetComponent<Rigidbody>().isKinematic);
+        Run(1f);
         Assert.Equal(15, PlayerPrefs.GetInt("TotalCoin"));
         Assert.Equal(new[] { "video" }, Advertisement.shown);
     }
@@ -80,6 +83,8 @@ public class GameplayTests : SceneTest
         Assert.Equal(10, BallPoints.points);
         var popup = ball.GetComponent<BallPoints>().point;
         Assert.True(popup.activeSelf);
+        ball.SendMessage("OnCollisionEnter", new Collision(player));
+        Assert.Equal(10, BallPoints.points);
         Run(0.8f);
         Assert.False(popup.activeSelf);
         ball.SendMessage("OnCollisionEnter", new Collision(player));
@@ -94,6 +99,8 @@ public class GameplayTests : SceneTest
         traffic.transform.parent = car.transform;
         traffic.gameObject.SendMessage("OnTriggerEnter", Player().GetComponent<Collider>());
         Run(1f);
+        Assert.False(car.moving);
+        traffic.gameObject.SendMessage("OnTriggerExit", Add<Collider>("Enemy"));
         Assert.False(car.moving);
         traffic.gameObject.SendMessage("OnTriggerExit", Player().GetComponent<Collider>());
         Assert.True(car.moving);
